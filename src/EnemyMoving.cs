@@ -39,8 +39,7 @@ public class EnemyMoving : MonoBehaviour {
 	/// </summary>
 	private void StopMoving()
 	{
-		// The behavior tree stays enabled after the walk; only the walking flags are cleared.
-		this.Btree.enabled = true;
+		this.Btree.enabled = false;
 		GameInfo.EnemyIsAnimating = false;
 		GameInfo.EnemyIsWalking = false;
 	}

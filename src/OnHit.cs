@@ -71,16 +71,11 @@ public class OnHit : MonoBehaviour {
 				// when the enemy is walking.
 				Btree.enabled = false;
 				anim.CrossFade("Hit",0.0f);
-				// PlayOuch runs before this hit's damage is subtracted, so it tests the health
-				// left by earlier hits.
-				PlayOuch();
-				
 				//deduce ammunition type and do stuff, weapon tag for now.
 				switch (col.gameObject.tag) {
 				case "Projectile_Fruit":
-					// Random.Range with ints excludes the upper bound, so this picks index 15, 16
-					// or 17.
-					audio.PlayOneShot(AudioClips[Random.Range(15,18)] as AudioClip);
+					// Random.Range with ints excludes the upper bound, so this picks index 15 or 16.
+					audio.PlayOneShot(AudioClips[Random.Range(15,17)] as AudioClip);
 					bar.valueCurrent = bar.valueCurrent - 5;
 					GameInfo.Credits += 1;
 					coin.ShootCoin(1);
@@ -88,7 +83,7 @@ public class OnHit : MonoBehaviour {
 					break;
 					
 				case "Projectile_Metal":
-					audio.PlayOneShot(AudioClips[Random.Range(17,20)] as AudioClip);
+					audio.PlayOneShot(AudioClips[Random.Range(17,19)] as AudioClip);
 					GiveRandomlyAPowerUp();
 					bar.valueCurrent = bar.valueCurrent - 15;	
 					GameInfo.Credits += 5;
@@ -124,6 +119,7 @@ public class OnHit : MonoBehaviour {
 					break;
 					
 				}		
+				PlayOuch();
 				
 		}
 			
@@ -136,7 +132,7 @@ public class OnHit : MonoBehaviour {
 			// plays in the first half second.
 			if (soundintervalTimer+interval <= Time.time){
 				soundintervalTimer = Time.time;
-				audio.PlayOneShot(AudioClips[Random.Range(0, 16)] as AudioClip);
+				audio.PlayOneShot(AudioClips[Random.Range(0, 15)] as AudioClip);
 			}
 			
 			if (GameInfo.EnemyOnGround == true) {

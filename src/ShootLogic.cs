@@ -50,6 +50,10 @@ public class ShootLogic : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		// The cooldown runs down with time, whether or not firing is attempted.
+		if (this.cooldown > 0.0f)
+			cooldown -= Time.deltaTime;
+
 		// Space also makes the enemy kick or throw back, which a touch does not.
 		if (Input.GetKeyDown (KeyCode.Space)) {
 			this.Shoost();
@@ -59,10 +63,7 @@ public class ShootLogic : MonoBehaviour {
 
 	public void Shoost() {
 
-		// The cooldown drops only on calls to Shoost, not every frame, so it runs down only while
-		// firing is attempted.
 		if (this.cooldown > 0.0f) {
-			cooldown -= Time.deltaTime;
 			return;
 		}
 		if (this.cooldown <= 0.0f) {
@@ -168,7 +169,7 @@ public class ShootLogic : MonoBehaviour {
 			Enemy.transform.forward = new Vector3(0f,0f,-1.0f);
 			GameInfo.EnemyIsAnimating = true;
 
-			int randomAnim = UnityEngine.Random.Range(0, 9);
+			int randomAnim = UnityEngine.Random.Range(0, 10);
 			enemysounds.PlayFightMoveSound();
 			switch(randomAnim){
 			case 1:

@@ -222,6 +222,7 @@ public class GameInfo : MonoBehaviour {
 		YouWin.enabled = false;
 		YouLose.enabled = false;
 		EnemySound = new EnemySounds();
+		YouSound = new YouSounds();
 
 
 		Truck = GameObject.Find("Truck");
@@ -449,6 +450,10 @@ public class GameInfo : MonoBehaviour {
 	IEnumerator StartGame(GameStates gamestate,float delay)
 	{
 		GetVars();
+		// GetVars runs first so Level is loaded before the level text and helmet use it; a delay of
+		// 0 sets the state at once.
+		if(delay > 0)
+			yield return new WaitForSeconds(delay);
 		ActiveGameState = gamestate;
 		LevelID.text = Level.ToString();
 		initialTime = Time.time;
@@ -463,9 +468,6 @@ public class GameInfo : MonoBehaviour {
 		{
 			Helmet.SetActive(false);
 		}
-		// The delay runs after the state is set, so it holds nothing back; GetVars runs first so
-		// Level is loaded before the level text and helmet use it.
-		yield return new WaitForSeconds(delay); 
 	}
 
 	void CloseScreens()
@@ -664,18 +666,15 @@ public class GameInfo : MonoBehaviour {
 	}
 	public void PowerlevelUpgrade()
 	{
-		// UpgradeCost text shows the price before this purchase, not the next one.
 		if(Credits >= GetUpgradeCost())
 		{
-			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			//do transaction
 			Credits = Credits - GetUpgradeCost();
 			PowerLevel++;
+			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			Debug.Log("Power level now: " + PowerLevel);
 			SetPowerLevelGUI();
 			SaveVars();
-			// YouSound is only created in DoTaunt or on a win, so it is null if an upgrade runs
-			// before that.
 			YouSound.PlayUpgrade();
 		}else{
 			YouSound.PlayError();
@@ -686,10 +685,10 @@ public class GameInfo : MonoBehaviour {
 	{
 		if(Credits >= GetUpgradeCost())
 		{
-			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			//do transaction
 			Credits = Credits - GetUpgradeCost();
 			FireRate++;
+			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			SetGrenadeLevelGUI();
 			Debug.Log("Fire rate now: " + FireRate);
 			SaveVars();
@@ -702,10 +701,10 @@ public class GameInfo : MonoBehaviour {
 	{
 		if(Credits >= GetUpgradeCost())
 		{
-			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			//do transaction
 			Credits = Credits - GetUpgradeCost();
 			AccuracyLevel++;
+			UpgradeCost.text = "Upgrade cost: " + GetUpgradeCost() + " cred";
 			Debug.Log("Accuracy now: " + AccuracyLevel);
 			SetAccuracyLevelGUI();
 			SaveVars();
