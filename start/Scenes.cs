@@ -21,9 +21,9 @@ namespace Start
 			Prefab("Prefabs/projectiles/LaserBall", "Projectile_Laser", 1f, 0.2f);
 			Prefab("Prefabs/projectiles/Rocket4", "Projectile_Rocket", 1f, 0.2f);
 			Engine.RegisterPrefab("Prefabs/projectiles/FireBeamMobile", new GameObject("FireBeamMobile")).AddComponent<EffectSettings>();
-			Prefab("Prefabs/coin", "Coin", 5f, 0.3f);
+			Prefab("Prefabs/coin", "Coin", 20f, 0.3f);
 			foreach (string upgrade in new[] { "UpgradePower", "UpgradeFireRate", "UpgradeAccuracy" })
-				Prefab("Prefabs/upgrades/" + upgrade, upgrade, 5f, 0.3f);
+				Prefab("Prefabs/upgrades/" + upgrade, upgrade, 20f, 0.3f);
 			Engine.RegisterPrefab("Prefabs/Detonator-Sounds", new GameObject("Detonator-Sounds"));
 		}
 
@@ -72,7 +72,7 @@ namespace Start
 			EnergyBar bar = healthBar.AddComponent<EnergyBar>();
 			healthBar.AddComponent<EnergyBarRenderer>();
 
-			GameObject enemy = Make("RigDoll 2", 0f, 0f, 12f);
+			GameObject enemy = Make("RigDoll 2", 0f, 2f, 12f);
 			enemy.AddComponent<Animator>();
 			enemy.AddComponent<AudioSource>();
 			enemy.AddComponent<BehaviorTree>();
@@ -84,7 +84,7 @@ namespace Start
 			enemy.AddComponent<KickBack>().Enemy = enemy.transform;
 			enemy.AddComponent<EnemyMoving>();
 			enemy.AddComponent<OnHit>().bar = bar;
-			GameObject helmet = Make("Helmet", 0f, 1.6f, 12f, enemy);
+			GameObject helmet = Make("Helmet", 0f, 3.6f, 12f, enemy);
 
 			GameObject you = Make("You", 0f, 1f, 0f);
 			you.tag = "MainCamera";
@@ -103,8 +103,8 @@ namespace Start
 			Camera camera2d = Make("Camera2D", 0f, 0f, -10f).AddComponent<Camera>();
 			camera2d.orthographic = true;
 			camera2d.orthographicSize = 3f;
-			GameObject shield = Make("Shield", 2.209658f, 3.285f, 3f);
-			shield.AddComponent<Collider>().radius = 2.1f;
+			GameObject shield = Make("Shield", 2.209658f, 4.25f, 7f);
+			shield.AddComponent<Collider>().radius = 2.3f;
 			GameObject shootButton = Button("Shoot", 4f);
 			Shoot shoot = shootButton.AddComponent<Shoot>();
 			shoot.RocketLauncher = launcher;
@@ -117,10 +117,10 @@ namespace Start
 			cover.Shield = shield;
 			cover.Camera2d = camera2d;
 
-			Transform truckStart = Make("TruckStart", -30f, 0.3f, 6f).transform;
-			Transform truckEnd = Make("TruckEnd", -6f, 0.3f, 6f).transform;
-			GameObject damaged = Make("Truck_damaged", -30f, 0.3f, 6f);
-			GameObject truck = Make("Truck", -30f, 0.3f, 6f);
+			Transform truckStart = Make("TruckStart", -30f, 1.5f, 6f).transform;
+			Transform truckEnd = Make("TruckEnd", -6f, 1.5f, 6f).transform;
+			GameObject damaged = Make("Truck_damaged", -30f, 1.5f, 6f);
+			GameObject truck = Make("Truck", -30f, 1.5f, 6f);
 			truck.AddComponent<PerlinShake>();
 			truck.AddComponent<Collider>().radius = 1.5f;
 			DriveTruck drive = truck.AddComponent<DriveTruck>();
@@ -141,14 +141,16 @@ namespace Start
 			weight.weightIndicator = Make("WeightIndicator", 0f, 0f, 0f).transform;
 			weight.Percentage = 50f;
 			Make("MoveTween", 0f, 2f, 0f).AddComponent<MoveTween>();
-			Make("MovePoint1", -3f, 0f, 12f).AddComponent<MovePoint>();
-			Make("MovePoint2", 3f, 0f, 12f).AddComponent<MovePoint>();
+			Make("MovePoint1", -3f, 2f, 12f).AddComponent<MovePoint>();
+			Make("MovePoint2", 3f, 2f, 12f).AddComponent<MovePoint>();
 
 			GameObject shopUI = Make("ShopUI", 0f, 0f, 0f);
 			foreach (string pip in new[] { "Power", "FireRate", "Accuracy" })
 				for (int i = 1; i <= 8; i++)
 					Sprite(pip + i, 0f, 0f, false, shopUI);
 			GameObject info = Make("GameInfo", 0f, 0f, 0f);
+			// TouchToMouse finds the enemy in its Start, before GameInfo's may hide it.
+			info.AddComponent<TouchToMouse>();
 			GameInfo game = info.AddComponent<GameInfo>();
 			game.UpgradeCost = Text("UpgradeCost", "", shopUI);
 			game.bar = bar;
@@ -172,7 +174,6 @@ namespace Start
 			game.BonusUI.SetActive(false);
 			Sprite("Tutorial", 0f, 0f, false);
 			Sprite("Loading1", 0f, 0f, false);
-			info.AddComponent<TouchToMouse>();
 			info.AddComponent<GestureDetector>();
 		}
 
@@ -180,11 +181,11 @@ namespace Start
 		// enemy, its bonus rockets along -x.
 		private static GameObject Gun(string name, ShootLogic.GunType type, GameObject enemy)
 		{
-			GameObject gun = Make(name, 0.6f, 0.3f, 6f);
+			GameObject gun = Make(name, 0.6f, 1.5f, 6f);
 			ShootLogic logic = gun.AddComponent<ShootLogic>();
 			logic.Guntype = type;
 			logic.Enemy = enemy.transform;
-			logic.startpos = Make(name + "Muzzle", 0.6f, 0.3f, 6f, gun).transform;
+			logic.startpos = Make(name + "Muzzle", 0.6f, 1.5f, 6f, gun).transform;
 			gun.AddComponent<ShootAnim>();
 			return gun;
 		}
