@@ -17,15 +17,24 @@ public abstract class Play : IDisposable
 
 	protected Play()
 	{
-		foreach (FieldInfo field in typeof(GameInfo).GetFields(BindingFlags.Static | BindingFlags.Public))
-			field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		GameInfo.LevelTime = 90;
 		PlayerPrefs.FilePath = Path.Combine(folder, "prefs.txt");
 		Console.SetOut(log);
-		Engine.Reset();
 		if (!registered)
 			Scenes.Register();
 		registered = true;
+		Restart();
+	}
+
+	// A new run of the program: the statics as the program starts, the saved progress read anew.
+	protected static void Restart()
+	{
+		foreach (FieldInfo field in typeof(GameInfo).GetFields(BindingFlags.Static | BindingFlags.Public))
+			field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+		GameInfo.Level = GameInfo.PowerLevel = GameInfo.FireRate = GameInfo.AccuracyLevel = 1;
+		GameInfo.LevelTime = 90;
+		EvdaVel.ToastBuilder.DefaultGUIStyle = null;
+		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
+		Engine.Reset();
 		Engine.LoadLevel("Intro");
 	}
 
