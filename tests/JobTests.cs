@@ -35,6 +35,7 @@ public class JobTests : Play
 		Assert.True(Find<SpriteRenderer>("Shoot").enabled);
 		Assert.Equal(1, GameInfo.Level);
 		Assert.Equal(1, GameInfo.PowerLevel);
+		Assert.Null(GameObject.Find("Helmet"));
 	}
 
 	[Fact]
@@ -46,6 +47,9 @@ public class JobTests : Play
 		Assert.Equal(2, Log.Split("[sound] sounds/Shot").Length - 1);
 		Assert.Equal(90, Health);
 		Assert.Equal(credits + 2, GameInfo.Credits);
+		Run("key Space", "wait 0.5");
+		Assert.Equal(3, Log.Split("[sound] sounds/Shot").Length - 1);
+		Assert.Matches("RigDoll 2: (Throw|SoccerTackle)", Log);
 	}
 
 	[Fact]
