@@ -43,7 +43,7 @@ public class JobTests : Play
 	{
 		Fight();
 		int credits = GameInfo.Credits;
-		Run("tap Shoot", "wait 1", "tap Shoot", "wait 0.5");
+		Run("tap Shoot", "wait 1", "tap Shoot", "wait 1");
 		Assert.Equal(2, Log.Split("[sound] sounds/Shot").Length - 1);
 		Assert.Equal(90, Health);
 		Assert.Equal(credits + 2, GameInfo.Credits);
