@@ -124,7 +124,7 @@ namespace Start
 				+ ", time left " + Mathf.RoundToInt(GameInfo.LevelTimeLeft) + ", hits taken " + GameInfo.TimesHitByEnemy);
 			Console.WriteLine("texts: " + string.Join(", ", Object.FindObjectsOfType<GUIText>().Where(t => t.enabled).Select(t => t.name + " \"" + t.text + "\"")));
 			Console.WriteLine("sprites: " + string.Join(", ", Object.FindObjectsOfType<SpriteRenderer>().Where(s => s.enabled).Select(s => s.name)));
-			Console.WriteLine("panels: " + string.Join(", ", new[] { "LevelEndedButtonPanel", "ShopUI", "GameMenu", "BonusUI", "Truck" }.Where(p => GameObject.Find(p) != null)));
+			Console.WriteLine("panels: " + string.Join(", ", new[] { "LevelEndedButtonPanel", "ShopUI", "GameMenu", "BonusUI" }.Where(p => GameObject.Find(p) != null)));
 			Console.WriteLine("gun: " + (GameObject.Find("LaserGun") != null ? "LaserGun" : GameObject.Find("Launcher") != null ? "Launcher" : "-"));
 		}
 	}
