@@ -107,15 +107,14 @@ namespace UnityEngine
 				// A body that is made inside a collider does not hit it.
 				if (body.touching == null)
 					body.touching = new HashSet<Collider>(fixedColliders.Where(c => Vector3.Distance(from, c.transform.position) < c.radius + radius));
-				Vector3 to = from + body.velocity * dt;
-				body.transform.position = to;
+				Vector3 path = body.velocity * dt;
+				body.transform.position = from + path;
 				Collider first = null;
 				float firstAt = 2f;
 				foreach (Collider c in fixedColliders)
 				{
 					// The nearest point of this frame's path to the sphere's centre, so fast bodies
 					// do not pass through.
-					Vector3 path = to - from;
 					float at = path.sqrMagnitude == 0f ? 0f : Mathf.Clamp01(Vector3.Dot(c.transform.position - from, path) / path.sqrMagnitude);
 					bool touches = Vector3.Distance(from + path * at, c.transform.position) < c.radius + radius;
 					if (!touches)
@@ -129,7 +128,7 @@ namespace UnityEngine
 				if (first != null)
 				{
 					body.touching.Add(first);
-					body.transform.position = from + (to - from) * firstAt;
+					body.transform.position = from + path * firstAt;
 					first.gameObject.SendMessage("OnCollisionEnter", new Collision(body.gameObject));
 					body.gameObject.SendMessage("OnCollisionEnter", new Collision(first.gameObject));
 					body.velocity = Vector3.zero;
