@@ -16,6 +16,7 @@ public class JobTests : Play
 		Engine.Step();
 		Assert.False(Find<SpriteRenderer>("Loader").enabled);
 		Engine.Step(new[] { new Touch(new Vector2(400, 240), TouchPhase.Began) });
+		Engine.Step();
 		Assert.NotNull(GameObject.Find("GameInfo"));
 		Assert.Null(GameObject.Find("Intro"));
 		Assert.NotNull(GameObject.Find("ToastStyle"));

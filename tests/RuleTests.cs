@@ -208,6 +208,16 @@ public class RuleTests : Play
 	}
 
 	[Fact]
+	public void AShotFollowedAtOnceByTheSwapToTheLaserGunLeavesTheEnemyAttacking()
+	{
+		Fight();
+		Run("tap Shoot", "swipe 3 200 0");
+		int logged = Log.Length;
+		Run("wait 10");
+		Assert.Matches("RigDoll 2: (Throw|SoccerTackle)", Log.Substring(logged));
+	}
+
+	[Fact]
 	public void EveryDefenceMoveCanBePlayed()
 	{
 		Fight();

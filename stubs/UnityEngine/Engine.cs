@@ -73,10 +73,16 @@ namespace UnityEngine
 			scenes[name]();
 		}
 
-		// One frame: Start for scripts that have not started, Update, due invokes and coroutines,
-		// physics, then what was destroyed goes and a requested level loads.
+		// One frame: a requested level loads, then Start for scripts that have not started, Update,
+		// due invokes and coroutines, physics, and what was destroyed goes.
 		public static void Step(Touch[] touches = null, KeyCode? keyDown = null, KeyCode? keyUp = null)
 		{
+			if (levelToLoad != null)
+			{
+				string name = levelToLoad;
+				levelToLoad = null;
+				LoadLevel(name);
+			}
 			Input.Set(touches ?? new Touch[0], keyDown, keyUp);
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -99,6 +105,8 @@ namespace UnityEngine
 						timers.Remove(timer);
 					timer.script.Call(timer.method);
 				}
+			// Switching an object off ends its coroutines for good.
+			routines.RemoveAll(r => !r.script.gameObject.activeInHierarchy);
 			foreach (Routine routine in routines.ToList())
 				if (routine.due <= Time.time && Live(routine.script))
 				{
@@ -121,12 +129,6 @@ namespace UnityEngine
 			scene.RemoveAll(g => g.destroyed);
 			timers.RemoveAll(t => t.script.destroyed);
 			routines.RemoveAll(r => r.script.destroyed);
-			if (levelToLoad != null)
-			{
-				string name = levelToLoad;
-				levelToLoad = null;
-				LoadLevel(name);
-			}
 			Input.Set(new Touch[0], null, null);
 		}
 
@@ -135,9 +137,10 @@ namespace UnityEngine
 			return script.enabled && !script.destroyed && !script.gameObject.destroyed && script.gameObject.activeInHierarchy;
 		}
 
+		// Invokes go on while their object is inactive or their script disabled.
 		private static bool Live(MonoBehaviour script)
 		{
-			return !script.destroyed && !script.gameObject.destroyed && script.gameObject.activeInHierarchy;
+			return !script.destroyed && !script.gameObject.destroyed;
 		}
 
 		private static void Kill(GameObject go)
@@ -198,7 +201,7 @@ namespace UnityEngine
 			get { return false; }
 		}
 
-		// Happens at the end of the frame.
+		// Happens at the start of the next frame.
 		public static void LoadLevel(string name)
 		{
 			Engine.levelToLoad = name;
