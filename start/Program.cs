@@ -33,7 +33,8 @@ namespace Start
 		{
 			next = at + 1;
 			GameObject target = GameObject.Find(words[at]);
-			if (target == null && words.Length > at + 1 && float.TryParse(words[at], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
+			float x;
+			if (target == null && words.Length > at + 1 && float.TryParse(words[at], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
 			{
 				next = at + 2;
 				return new Vector2(x, Number(words[at + 1]));
@@ -66,7 +67,8 @@ namespace Start
 				{
 					case "tap":
 					case "hold":
-						Vector2 point = ScreenPoint(words, 1, out int next);
+						int next;
+						Vector2 point = ScreenPoint(words, 1, out next);
 						Engine.Step(Fingers(new[] { point }, TouchPhase.Began));
 						for (int i = 1; words[0] == "hold" && i < Math.Round(Number(words[next]) / Engine.FrameTime); i++)
 							Engine.Step(Fingers(new[] { point }, TouchPhase.Stationary));
@@ -84,7 +86,7 @@ namespace Start
 						Engine.Step(Fingers(fingers, TouchPhase.Ended));
 						break;
 					case "key":
-						KeyCode key = Enum.Parse<KeyCode>(words[1], true);
+						KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1], true);
 						Engine.Step(null, key);
 						Engine.Step(null, null, key);
 						break;
@@ -109,7 +111,15 @@ namespace Start
 						break;
 				}
 			}
-			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+			catch (ArgumentException e)
+			{
+				Console.WriteLine("? " + e.Message);
+			}
+			catch (FormatException e)
+			{
+				Console.WriteLine("? " + e.Message);
+			}
+			catch (IndexOutOfRangeException e)
 			{
 				Console.WriteLine("? " + e.Message);
 			}

@@ -178,8 +178,12 @@ public class JobTests : Play
 		Assert.Equal(GameInfo.GameStates.Bonus, GameInfo.GameState);
 		Assert.Null(GameObject.Find("RigDoll 2"));
 		Assert.Equal("Bonus!", Find<GUIText>("LevelText").text);
+		Transform truck = GameObject.Find("Truck").transform;
+		float start = truck.position.x;
+		Assert.InRange(start, -30f, -29f);
 		int credits = GameInfo.Credits;
 		Run("tap Shoot", "wait 1");
+		Assert.InRange(truck.position.x, start + 1f, -6f);
 		Assert.Equal(credits + 5, GameInfo.Credits);
 		Assert.Equal(90, Health);
 		Run("hold Shoot 9", "wait 1");

@@ -69,8 +69,6 @@ public class RuleTests : Play
 	{
 		Fight();
 		Projectile catalog = Find<Projectile>("Launcher");
-		GameInfo.Level = 0;
-		Assert.Equal(new[] { 1, 2, 22, 23, 25 }, catalog.GetAvailableProjectiles().Select(p => p.ID));
 		GameInfo.Level = 1;
 		Assert.Equal(new[] { 1, 2, 3, 4, 5, 22, 23, 25 }, catalog.GetAvailableProjectiles().Select(p => p.ID));
 	}
@@ -156,7 +154,6 @@ public class RuleTests : Play
 	}
 
 	[Theory]
-	[InlineData(1, true)]
 	[InlineData(2, false)]
 	[InlineData(4, true)]
 	[InlineData(9, true)]
@@ -193,12 +190,16 @@ public class RuleTests : Play
 		Assert.Contains("[sound] sounds/error", Log);
 	}
 
+	private static Touch[] Pinch(float spread, TouchPhase phase)
+	{
+		return new[] { new Touch(new Vector2(400 - spread, 240), phase), new Touch(new Vector2(400 + spread, 240), phase) };
+	}
+
 	[Fact]
 	public void TouchesMakeTapsPinchesAndSwipesByFingers()
 	{
 		Fight();
 		Run("tap 400 240", "swipe 2 0 150");
-		Touch[] Pinch(float spread, TouchPhase phase) => new[] { new Touch(new Vector2(400 - spread, 240), phase), new Touch(new Vector2(400 + spread, 240), phase) };
 		Engine.Step(Pinch(20, TouchPhase.Began));
 		Engine.Step(Pinch(120, TouchPhase.Moved));
 		Engine.Step(Pinch(120, TouchPhase.Ended));

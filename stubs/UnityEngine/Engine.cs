@@ -117,9 +117,11 @@ namespace UnityEngine
 				Physics.Simulate(Time.deltaTime);
 			foreach (Object obj in destroyQueue.ToList())
 			{
-				if (obj is GameObject go)
+				GameObject go = obj as GameObject;
+				Component c = obj as Component;
+				if (go != null)
 					Kill(go);
-				else if (obj is Component c)
+				else if (c != null)
 				{
 					c.destroyed = true;
 					c.gameObject.components.Remove(c);
@@ -167,7 +169,8 @@ namespace UnityEngine
 				LogException(e, routine.script.GetType().Name + " coroutine");
 				return;
 			}
-			routine.due = Time.time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0f);
+			WaitForSeconds wait = routine.body.Current as WaitForSeconds;
+			routine.due = Time.time + (wait != null ? wait.seconds : 0f);
 			routines.Add(routine);
 		}
 
@@ -244,7 +247,8 @@ namespace UnityEngine
 		// and the sounds are missing art: a blank clip named by its path.
 		public static Object Load(string path, Type type = null)
 		{
-			if (Engine.prefabs.TryGetValue(path, out GameObject prefab))
+			GameObject prefab;
+			if (Engine.prefabs.TryGetValue(path, out prefab))
 			{
 				if (type == null || type == typeof(GameObject))
 					return prefab;
@@ -292,7 +296,8 @@ namespace UnityEngine
 		public static int GetInt(string key)
 		{
 			int value;
-			return Values.TryGetValue(key, out string text) && int.TryParse(text, out value) ? value : 0;
+			string text;
+			return Values.TryGetValue(key, out text) && int.TryParse(text, out value) ? value : 0;
 		}
 
 		public static void SetInt(string key, int value)
@@ -302,7 +307,8 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return Values.TryGetValue(key, out string text) ? text : "";
+			string text;
+			return Values.TryGetValue(key, out text) ? text : "";
 		}
 
 		public static void SetString(string key, string value)

@@ -191,12 +191,12 @@ namespace UnityEngine
 
 		public override bool Equals(object other)
 		{
-			return other is Color c && this == c;
+			return other is Color && this == (Color)other;
 		}
 
 		public override int GetHashCode()
 		{
-			return (r, g, b, a).GetHashCode();
+			return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
 		}
 	}
 

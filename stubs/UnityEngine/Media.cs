@@ -19,11 +19,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public string state;
-
 		public void CrossFade(string stateName, float transitionDuration)
 		{
-			state = stateName;
 			Console.WriteLine("[anim] " + name + ": " + stateName);
 		}
 	}
@@ -48,8 +45,7 @@ namespace UnityEngine
 
 	public enum TextureWrapMode
 	{
-		Repeat,
-		Clamp
+		Repeat
 	}
 
 	public class Texture2D : Object
@@ -83,14 +79,12 @@ namespace UnityEngine
 
 	public static class GUIUtility
 	{
-		// The rotation of the GUI drawing, in degrees, and the point it turns about.
+		// The rotation of the GUI drawing, in degrees.
 		public static float rotation;
-		public static Vector2 pivot;
 
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
 		{
 			rotation += angle;
-			pivot = pivotPoint;
 		}
 	}
 
@@ -101,7 +95,6 @@ namespace UnityEngine
 			public Rect position;
 			public Texture2D texture;
 			public float rotation;
-			public Vector2 pivot;
 		}
 
 		// What DrawTexture was given, in order; nothing is drawn.
@@ -109,7 +102,7 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture2D image)
 		{
-			drawn.Add(new Drawing { position = position, texture = image, rotation = GUIUtility.rotation, pivot = GUIUtility.pivot });
+			drawn.Add(new Drawing { position = position, texture = image, rotation = GUIUtility.rotation });
 		}
 
 		public static void BeginGroup(Rect position)

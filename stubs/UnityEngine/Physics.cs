@@ -8,8 +8,7 @@ namespace UnityEngine
 {
 	public enum ForceMode
 	{
-		Force,
-		Impulse
+		Force
 	}
 
 	public class Rigidbody : Component
@@ -67,7 +66,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -90,7 +88,7 @@ namespace UnityEngine
 					continue;
 				float distance = along - Mathf.Sqrt(c.radius * c.radius - miss);
 				if (distance >= 0f && distance < hit.distance)
-					hit = new RaycastHit { transform = c.transform, point = ray.origin + ray.direction * distance, distance = distance };
+					hit = new RaycastHit { transform = c.transform, distance = distance };
 			}
 			return hit.transform != null;
 		}
