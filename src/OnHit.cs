@@ -65,7 +65,7 @@ public class OnHit : MonoBehaviour {
 	
 	void OnCollisionEnter (Collision col) {
 		//only triggers if object we get hit with is more or less in motion
-		if (col.gameObject.rigidbody.IsSleeping() == false )
+		if (col.gameObject.rigidbody != null && col.gameObject.rigidbody.IsSleeping() == false )
 			if (col.gameObject.rigidbody.velocity.magnitude > 0.4 && GameInfo.EnemyOnGround == false) {
 				// Stops the behavior tree during the hit reaction; PlayOuch re-enables it only
 				// when the enemy is walking.

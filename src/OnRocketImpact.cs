@@ -39,7 +39,8 @@ public class OnRocketImpact : MonoBehaviour
             GameInfo.Credits += 5;
             shaker.PlayShake();
             Hits++;
-            bar.valueCurrent -= energbarunit;
+            if (bar != null)
+                bar.valueCurrent -= energbarunit;
             // Driving is stopped before the object is destroyed.
             if (Hits >= HitsToDestroy)
             {

@@ -83,9 +83,9 @@ public class Projectile : MonoBehaviour
 
     public Projectile GetRandomProjectile()
     {
-        // The float draw is truncated to a list position, e.g. with 5 available items a draw of
-        // 3.7 picks position 3. With no available item the lookup throws.
-        var totalprojz = Random.Range(0f, GetAvailableProjectiles().Count());
+        // The int draw excludes its maximum, so it is a list position, e.g. with 5 available items
+        // 0 to 4. With no available item the lookup throws.
+        var totalprojz = Random.Range(0, GetAvailableProjectiles().Count());
 
         return GetAvailableProjectiles().ElementAt((int) totalprojz);
     }

@@ -20,11 +20,11 @@ public class TouchToMouse : MonoBehaviour {
 
 	void Update() {
 
-        // Get a ray from the camera
-        Ray touchRay = Camera.main.ScreenPointToRay(Input.mousePosition);
-
         // Iterate the touches
         foreach (Touch touch in Input.touches) {
+
+            // Get a ray from the camera
+            Ray touchRay = Camera.main.ScreenPointToRay(touch.position);
 
             // Don't handle if no hit
             RaycastHit hit;

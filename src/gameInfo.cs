@@ -235,7 +235,11 @@ public class GameInfo : MonoBehaviour {
 		if(TutorialShown == false)
 			SetState(GameStates.Tutorial);
 		else
+		{
+			// After DoNextLevel's reload, this scene's bar gets the health of the level reached.
+			ResetGame();
 			StartCoroutine(StartGame(GameState,0));
+		}
 		SetPowerLevelGUI();
 		SetGrenadeLevelGUI();
 		SetAccuracyLevelGUI();
@@ -477,14 +481,14 @@ public class GameInfo : MonoBehaviour {
 		LevelText.enabled = false;
 		YouWin.enabled = false;
 		YouLose.enabled = false;
+		LevelEndedButtonPanel.SetActive(false);
+		ShopUI.SetActive(false);
+		GameMenu.SetActive(false);
 		// Find returns null when an object is absent, so a missing one skips every later line in
 		// this block.
 		try
 		{
 			GameObject.Find("HealthBar").GetComponent<EnergyBarRenderer>().enabled = false;
-			LevelEndedButtonPanel.SetActive(false);
-			ShopUI.SetActive(false);
-			GameMenu.SetActive(false);
 			GameObject.Find("Tutorial").GetComponent<SpriteRenderer>().enabled = false;
 			GameObject.Find("Cover").GetComponent<SpriteRenderer>().enabled = false;
 			GameObject.Find("Shoot").GetComponent<SpriteRenderer>().enabled = false;

@@ -64,8 +64,9 @@ namespace Start
 			Make("ToastStyle", 0f, 0f, 0f).AddComponent<EvdaVel.DefaultToastGUIStyle>().defaultToastGUIStyle = new GUIStyle();
 		}
 
-		// Scripts start in the order their objects are made: GameInfo comes last, since its Start
-		// hides the trucks and, in a bonus level, the enemy that the others look up.
+		// Scripts start in the order their objects are made: GameInfo comes after the others, since
+		// its Start hides, in a bonus level, the enemy that they look up; the trucks come last, as
+		// GameInfo's Start hides them or, in a bonus level, shows them with the bar already reset.
 		private static void BuildTest()
 		{
 			GameObject healthBar = Make("HealthBar", 0f, 0f, 0f);
@@ -117,18 +118,6 @@ namespace Start
 			cover.Shield = shield;
 			cover.Camera2d = camera2d;
 
-			Transform truckStart = Make("TruckStart", -30f, 1.5f, 6f).transform;
-			Transform truckEnd = Make("TruckEnd", -6f, 1.5f, 6f).transform;
-			GameObject damaged = Make("Truck_damaged", -30f, 1.5f, 6f);
-			GameObject truck = Make("Truck", -30f, 1.5f, 6f);
-			truck.AddComponent<PerlinShake>();
-			truck.AddComponent<Collider>().radius = 1.5f;
-			DriveTruck drive = truck.AddComponent<DriveTruck>();
-			drive.DamagedTruck = damaged.transform;
-			drive.startMarker = truckStart;
-			drive.endMarker = truckEnd;
-			truck.AddComponent<OnRocketImpact>().bar = bar;
-
 			GameObject equipment = Make("Equipment", 0f, 0f, 0f);
 			InvDatabase database = equipment.AddComponent<InvDatabase>();
 			string[] items = { "Sword", "Shield", "Helmet", "Boots" };
@@ -175,6 +164,18 @@ namespace Start
 			Sprite("Tutorial", 0f, 0f, false);
 			Sprite("Loading1", 0f, 0f, false);
 			info.AddComponent<GestureDetector>();
+
+			Transform truckStart = Make("TruckStart", -30f, 1.5f, 6f).transform;
+			Transform truckEnd = Make("TruckEnd", -6f, 1.5f, 6f).transform;
+			GameObject damaged = Make("Truck_damaged", -30f, 1.5f, 6f);
+			GameObject truck = Make("Truck", -30f, 1.5f, 6f);
+			truck.AddComponent<PerlinShake>();
+			truck.AddComponent<Collider>().radius = 1.5f;
+			DriveTruck drive = truck.AddComponent<DriveTruck>();
+			drive.DamagedTruck = damaged.transform;
+			drive.startMarker = truckStart;
+			drive.endMarker = truckEnd;
+			truck.AddComponent<OnRocketImpact>().bar = bar;
 		}
 
 		// A gun before the player's eyes; its shots start at its muzzle and fly along +z to the

@@ -79,6 +79,9 @@ public class JobTests : Play
 		Assert.True(Find<RagdollHelper>("RigDoll 2").ragdolled);
 		Assert.Contains("[sound] sounds/death_noise", Log);
 		Assert.NotNull(GameObject.Find("coin(Clone)"));
+		GameObject ground = new GameObject("Ground");
+		ground.tag = "Terrain";
+		GameObject.Find("RigDoll 2").SendMessage("OnCollisionEnter", new Collision(ground));
 	}
 
 	[Fact]
@@ -129,10 +132,15 @@ public class JobTests : Play
 		Run("tap coin(Clone)");
 		Assert.Equal(credits + 1, GameInfo.Credits);
 		Assert.Null(GameObject.Find("coin(Clone)"));
+		// A second finger taps a coin while the first rests on the screen.
+		Find<Coin>("RigDoll 2").ShootCoin(1);
+		Vector2 coin = Camera.main.WorldToScreenPoint(GameObject.Find("coin(Clone)").transform.position);
+		Engine.Step(new[] { new Touch(new Vector2(10, 10), TouchPhase.Stationary), new Touch(coin, TouchPhase.Began) });
+		Assert.Equal(credits + 2, GameInfo.Credits);
 		Find<Upgrade>("RigDoll 2").ShootUpgrade(Upgrade.Upgrades.UpgradePower);
 		Run("tap UpgradePower(Clone)");
 		Assert.Equal(2, GameInfo.PowerLevel);
-		Assert.Equal(credits + 1, GameInfo.Credits);
+		Assert.Equal(credits + 2, GameInfo.Credits);
 	}
 
 	[Fact]
@@ -178,6 +186,7 @@ public class JobTests : Play
 		Assert.Equal(GameInfo.GameStates.Bonus, GameInfo.GameState);
 		Assert.Null(GameObject.Find("RigDoll 2"));
 		Assert.Equal("Bonus!", Find<GUIText>("LevelText").text);
+		Assert.Equal(120, Health);
 		Transform truck = GameObject.Find("Truck").transform;
 		float start = truck.position.x;
 		Assert.InRange(start, -30f, -29f);
@@ -185,7 +194,7 @@ public class JobTests : Play
 		Run("tap Shoot", "wait 1");
 		Assert.InRange(truck.position.x, start + 1f, -6f);
 		Assert.Equal(credits + 5, GameInfo.Credits);
-		Assert.Equal(90, Health);
+		Assert.Equal(108, Health);
 		Run("hold Shoot 9", "wait 1");
 		Assert.Null(GameObject.Find("Truck"));
 		Assert.NotNull(GameObject.Find("Truck_damaged"));

@@ -167,6 +167,17 @@ public class RuleTests : Play
 		Assert.Equal(bonus ? GameInfo.GameStates.Bonus : GameInfo.GameStates.Playing, GameInfo.GameState);
 		Assert.Equal(bonus, GameObject.Find("Truck") != null);
 		Assert.Equal(bonus, GameObject.Find("RigDoll 2") == null);
+		Assert.Equal(100 + (level + 1) * 10, Health);
+	}
+
+	[Fact]
+	public void ATruckWithoutAnEnergyBarStillCountsItsHits()
+	{
+		Fight();
+		Run("send GameInfo DoNextLevel", "wait 0.1");
+		Find<OnRocketImpact>("Truck").bar = null;
+		Run("hold Shoot 10", "wait 1");
+		Assert.Null(GameObject.Find("Truck"));
 	}
 
 	[Fact]
