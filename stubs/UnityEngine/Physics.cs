@@ -19,7 +19,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			velocity += force * (mode == ForceMode.Force ? 0.02f : 1f) / mass;
+			velocity += force * 0.02f / mass;
 		}
 
 		public bool IsSleeping()
