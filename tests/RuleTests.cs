@@ -1,5 +1,5 @@
-// The rules the jobs rest on: prices, defaults, brackets, intervals, damage, losing, bonus levels,
-// gestures, and the faults that were mended.
+// The rules the game rests on: prices, defaults, brackets, intervals, damage, losing, bonus levels,
+// gestures, and the edge cases the scripts handle.
 using System;
 using System.Collections;
 using System.IO;

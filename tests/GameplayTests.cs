@@ -1,4 +1,4 @@
-// One test a job of the design, played through the start program's scenes and commands.
+// One test a feature of the game, played through the start program's scenes and commands.
 using System;
 using System.IO;
 using System.Linq;
@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class JobTests : Play
+public class GameplayTests : Play
 {
 	[Fact]
 	public void IntroTouchLoadsTheGameAndKeepsTheToastStyle()
