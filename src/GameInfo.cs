@@ -71,7 +71,7 @@ public class GameInfo : MonoBehaviour {
 	public GameObject Helmet;
 	public GameObject Launcher;
 	public GameObject LaserGun;
-	private bool isDirty = false;
+	private bool isLaserGunActive = false;
 	string _gesture = "";
 
 
@@ -85,16 +85,15 @@ public class GameInfo : MonoBehaviour {
 		
 		if(gest.type == GestureType.TrippleSwipe)
 		{
-			// isDirty tracks which weapon is active: false means the launcher, true the laser gun;
-			// each triple swipe toggles it.
-			if(!isDirty)
+			// Each triple swipe toggles between the launcher and the laser gun.
+			if(!isLaserGunActive)
 			{
-				isDirty = true;
+				isLaserGunActive = true;
 				Launcher.SetActive(false);
 				LaserGun.SetActive(true);
 			
 			}else{
-				isDirty = false;
+				isLaserGunActive = false;
 				Launcher.SetActive(true);
 				LaserGun.SetActive(false);
 			}
@@ -364,13 +363,13 @@ public class GameInfo : MonoBehaviour {
 
 
 	
-	public void SetState(GameStates statee)
+	public void SetState(GameStates state)
 	{
 		// Every state starts from a blank screen; each case below turns on just what it needs.
 		CloseScreens();
-		GameState = statee;
-		Debug.Log(statee.ToString());
-		switch(statee) {
+		GameState = state;
+		Debug.Log(state.ToString());
+		switch(state) {
 		case GameStates.Intro:
 			GameObject.Find("Loading1").GetComponent<SpriteRenderer>().enabled = true;
 			ResetGame();

@@ -53,14 +53,14 @@ public class KickBack : MonoBehaviour {
 							Enemy.transform.forward = new Vector3(0, 0, -1);
 							sounds.PlayFightMoveSound();
 							Vector3 StartPosition = Enemy.position;
-							float extraZForce = 0f;
+							float extraYForce = 0f;
 							//pick move
 							bool pickedKick = Helper.randomBoolean();
 							if(pickedKick == false)
 							{
 								StartPosition.z = StartPosition.z - 2;
 								StartPosition.y = StartPosition.y + 4.5f;
-								extraZForce = 0;
+								extraYForce = 0;
 								//throw banana
 								anim.CrossFade ("Throw", 0f);
 								
@@ -69,7 +69,7 @@ public class KickBack : MonoBehaviour {
 							{
 								StartPosition.z = StartPosition.z - 2;
 								StartPosition.y = StartPosition.y + .2f;
-								extraZForce = .1f;
+								extraYForce = .1f;
 								anim.CrossFade ("SoccerTackle", 0f);
 								
 							}
@@ -82,7 +82,7 @@ public class KickBack : MonoBehaviour {
 								direction.Normalize();
 								// Lifts the kick's aim a little so the low-launched projectile
 								// still rises toward the camera.
-								direction.y = direction.y + extraZForce;
+								direction.y = direction.y + extraYForce;
 								newProjectile.rigidbody.AddForce( ( direction) * 1500, ForceMode.Force);
 								Invoke("StartDance",0.2f);
 							}

@@ -12,7 +12,7 @@ public class OnRocketImpact : MonoBehaviour
     private int Hits = 0; 
     public int HitsToDestroy = 10;
 
-    private int energbarunit;
+    private int energyBarUnit;
     void Start()
     {
         shaker = GetComponent<PerlinShake>();
@@ -21,7 +21,7 @@ public class OnRocketImpact : MonoBehaviour
         {
             // The bar drops by an equal whole share per hit, e.g. a current value of 100 with 10
             // hits to destroy gives 10 per hit.
-            energbarunit = bar.valueCurrent / HitsToDestroy;
+            energyBarUnit = bar.valueCurrent / HitsToDestroy;
         }
         catch(System.Exception)
         {
@@ -40,7 +40,7 @@ public class OnRocketImpact : MonoBehaviour
             shaker.PlayShake();
             Hits++;
             if (bar != null)
-                bar.valueCurrent -= energbarunit;
+                bar.valueCurrent -= energyBarUnit;
             // Driving is stopped before the object is destroyed.
             if (Hits >= HitsToDestroy)
             {

@@ -8,27 +8,27 @@ public static class PlayBehavior
     /// </summary>
     public static bool CheckInWhatTimeThePlayerComesToPlayAgain()
     {
-        var timePlayed = (System.DateTime.Now - GameInfo.PlayerLastLogin).TotalHours;
+        var hoursAway = (System.DateTime.Now - GameInfo.PlayerLastLogin).TotalHours;
 
-        if (timePlayed > 1 && timePlayed < 8)
+        if (hoursAway > 1 && hoursAway < 8)
         {
             GameInfo.Credits += 100;
             return true;
         }
 
-        if (timePlayed > 8 && timePlayed < 24)
+        if (hoursAway > 8 && hoursAway < 24)
         {
             GameInfo.Credits += 80;
             return true;
         }
 
-        if ((timePlayed > 24 && timePlayed < 48))
+        if ((hoursAway > 24 && hoursAway < 48))
         {
             GameInfo.Credits += 50;
             return true;
         }
 
-        if (timePlayed > 48)
+        if (hoursAway > 48)
         {
             GameInfo.Credits += 25;
             return true;

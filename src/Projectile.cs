@@ -85,9 +85,9 @@ public class Projectile : MonoBehaviour
     {
         // The int draw excludes its maximum, so it is a list position, e.g. with 5 available items
         // 0 to 4. With no available item the lookup throws.
-        var totalprojz = Random.Range(0, GetAvailableProjectiles().Count());
+        var index = Random.Range(0, GetAvailableProjectiles().Count());
 
-        return GetAvailableProjectiles().ElementAt((int) totalprojz);
+        return GetAvailableProjectiles().ElementAt(index);
     }
 
     public List<Projectile> GetAllProjectiles()

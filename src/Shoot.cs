@@ -21,7 +21,7 @@ public class Shoot : MonoBehaviour {
 		if (Input.touchCount > 0) {
 			for (int i = 0; i < Input.touchCount; i++) {
 				// Every touch is tested, so one frame with several touches on the button can call
-				// Shoost more than once.
+				// ShootLogic.Shoot more than once.
 				Vector3 touchWorldPoint = Camera2d.ScreenToWorldPoint (Input.GetTouch (i).position);
 				Vector2 touchPoint2d = new Vector2 (touchWorldPoint.x, touchWorldPoint.y);
 				
@@ -30,9 +30,9 @@ public class Shoot : MonoBehaviour {
 
 					// The rocket launcher wins when both guns are active.
 					if (RocketLauncher.activeInHierarchy) {
-						slogicRocketLauncher.Shoost ();
+						slogicRocketLauncher.Shoot ();
 					}else if (LaserGun.activeInHierarchy) {
-						slogicLaserGun.Shoost ();
+						slogicLaserGun.Shoot ();
 					}
 				}
 			}

@@ -56,12 +56,12 @@ public class ShootLogic : MonoBehaviour {
 
 		// Space also makes the enemy kick or throw back, which a touch does not.
 		if (Input.GetKeyDown (KeyCode.Space)) {
-			this.Shoost();
+			this.Shoot();
 			kick.KickOrThrowProjectileBack();
 		}
 	}
 
-	public void Shoost() {
+	public void Shoot() {
 
 		if (this.cooldown > 0.0f) {
 			return;
