@@ -10,16 +10,15 @@ public class EquipRandomItem : MonoBehaviour
         if (equipment == null) return;
 
         // Picks only from the first database; the list index is used as the item ID.
-        var items = global::InvDatabase.list[0].items;
+        var items = InvDatabase.list[0].items;
         if (items.Count == 0) return;
 
-        // Quality values 0 to 11, since the int Random.Range excludes 12.
-        var num = 12;
-        var index = UnityEngine.Random.Range(0, items.Count);
+        var index = Random.Range(0, items.Count);
         var baseItem = items[index];
-        var gameItem = new global::InvGameItem(index, baseItem);
-        gameItem.quality = (global::InvGameItem.Quality)UnityEngine.Random.Range(0, num);
-        gameItem.itemLevel = global::NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
+        var gameItem = new InvGameItem(index, baseItem);
+        // Quality values 0 to 11, since the int Random.Range excludes 12.
+        gameItem.quality = (InvGameItem.Quality)Random.Range(0, 12);
+        gameItem.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
         equipment.Equip(gameItem);
     }
 }

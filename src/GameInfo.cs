@@ -176,7 +176,7 @@ public class GameInfo : MonoBehaviour {
 			
 			// An unparsable or missing timestamp leaves PlayerLastLogin unchanged rather than
 			// failing.
-			if(DateTime.TryParse(PlayerPrefs.GetString("PlayerLastLogin").ToString() ,out result))
+			if(DateTime.TryParse(PlayerPrefs.GetString("PlayerLastLogin") ,out result))
 			{
 				PlayerLastLogin = result;
 			}

@@ -5,7 +5,7 @@ public class MoveTween : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Moves one unit along the chosen axis and back, looping; Axis must be "x", "y" or "z".
-        iTween.MoveBy(gameObject, iTween.Hash("" + Axis + "", 1, "easeType", "linear" , "loopType", "pingPong",
+        iTween.MoveBy(gameObject, iTween.Hash(Axis, 1, "easeType", "linear" , "loopType", "pingPong",
                                 "delay", 0, "time", 0.3));
 	}
 }

@@ -12,7 +12,7 @@ namespace EvdaVel
     {
       // With destroyOnLoadLevel unset the style object survives scene loads.
       if (!this.destroyOnLoadLevel)
-        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
       // Each Start overwrites the shared default, so whichever instance starts last sets the
       // style.
       ToastBuilder.DefaultGUIStyle = this.defaultToastGUIStyle;
